@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class Arc4 : MonoBehaviour {
+	public Transform TheArcStart;
+	public Transform TheArcEnd;
+	public float frogspeed;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	void Awake(){
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (secne3.ifjump4) {
+			Vector3 theCenterPos = (TheArcStart.transform.position + TheArcEnd.transform.position) * 0.5f;
+			// The pivot is 3.5 below the midpoint, as in Arc3. Ends (0,0) and (4,0) give pivot
+			// (2,-3.5), and offsets (-2,3.5) and (2,3.5).
+			theCenterPos -= new Vector3(0, 3.5f, 0); 
+			Vector3 theStartPos = TheArcStart.transform.position - theCenterPos;
+			Vector3 theEndPos = TheArcEnd.transform.position - theCenterPos;
+			transform.position = Vector3.Slerp (theStartPos, theEndPos, Time.deltaTime * frogspeed);
+			transform.position += theCenterPos;	
+			
+		}
+	}
+}

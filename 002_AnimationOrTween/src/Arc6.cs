@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class Arc6 : MonoBehaviour {
+	
+	public Transform TheArcStart;
+	public Transform TheArcEnd;
+	public float frogspeed;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	void Awake(){
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (secne3.ifjump6) {
+			Vector3 theCenterPos = (TheArcStart.transform.position + TheArcEnd.transform.position) * 0.5f;
+			// The pivot drops 3.5 below the midpoint. Ends (0,0) and (4,0) give pivot (2,-3.5);
+			// Slerp swings between the two offsets.
+			theCenterPos -= new Vector3(0, 3.5f, 0); 
+			Vector3 theStartPos = TheArcStart.transform.position - theCenterPos;
+			Vector3 theEndPos = TheArcEnd.transform.position - theCenterPos;
+			transform.position = Vector3.Slerp (theStartPos, theEndPos, Time.deltaTime * frogspeed);
+			transform.position += theCenterPos;	
+			
+		}
+	}
+}

@@ -1,0 +1,57 @@
+using UnityEngine;
+
+public class ArcT : MonoBehaviour {
+	
+	public GameObject TheArcStart;
+	public GameObject TheArcEnd;
+	/// <summary>
+	/// Static and reset in Awake, so one player touch makes every ArcT frog in the scene leap.
+	/// </summary>
+	public static bool frogScare;
+	
+	public float frogspeed;
+	public float IfyouwantDestory;
+	
+	public AudioClip FrogVoice;
+	// Use this for initialization
+	void Start () 
+	{
+		
+	}
+	void Awake()
+	{
+		frogScare = false
+		;
+	}
+	// Update is called once per frame
+	void Update () 
+	{
+		if(frogScare == true)
+		{
+			Vector3 CenterPos = (TheArcStart.transform.position + TheArcEnd.transform.position) * 0.5F;//找到中点位置
+			// Lowering the centre by 1 unit makes the slerp bow upward between the two ends.
+			CenterPos -= new Vector3(0,1,0);
+			Vector3 RelaStart = TheArcStart.transform.position - CenterPos;
+			Vector3 RelaEnd = TheArcEnd.transform.position - CenterPos;
+			// Slerp is given Time.deltaTime * frogspeed as t, so the frog sits at a
+			// frame-rate-dependent point of the arc instead of travelling along it.
+			transform.position = Vector3.Slerp(RelaStart, RelaEnd, Time.deltaTime * frogspeed);
+			transform.position +=CenterPos;
+		}
+		
+		// Destroyed once it drops below the IfyouwantDestory height.
+		if(transform.position.y < IfyouwantDestory)
+		{
+			Destroy(gameObject);
+		}
+	}
+	void OnTriggerEnter(Collider other)
+	{
+		if(other.tag == "Player" )
+		{
+			frogScare = true;
+			
+			audio.PlayOneShot(FrogVoice);
+		}
+	}
+}
