@@ -47,7 +47,7 @@ public class Broken : MonoBehaviour {
 			audio.PlayOneShot(Scream);
 			// Input is switched off and the body made non-kinematic so physics drops the player.
 			// The bridge collider becomes a trigger so it no longer holds the player up.
-			PlayerTrans.gameObject.GetComponent<NewPlayerControll>().enabled = false;
+			PlayerTrans.gameObject.GetComponent<TestMovingCancelled>().enabled = false;
 			PlayerTrans.gameObject.rigidbody2D.isKinematic = false;
 			PlayerTrans.gameObject.animation.Play("falling");
 			BridgeCollider.collider2D.isTrigger = true;

@@ -10,14 +10,14 @@ public class MakeRopeRender : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// While MakeLine is set, a two-point line is drawn from the player to this object.
-		if (NewPlayerControll.MakeLine)
+		if (TestMovingCancelled.MakeLine)
 		{
 			LineRenderer line = GetComponent<LineRenderer>();
 			line.SetVertexCount(2);
 			line.SetPosition(0,PlayerTrans.position);
 			line.SetPosition(1,this.transform.position);
 		}
-		if (!NewPlayerControll.MakeLine)
+		if (!TestMovingCancelled.MakeLine)
 		{
 			
 		}

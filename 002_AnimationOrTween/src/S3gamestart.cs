@@ -16,7 +16,7 @@ public class S3gamestart : MonoBehaviour {
 		StartCoroutine(S3start());
 	}
 	
-	void FixUpdate(){
+	void FixedUpdate(){
 		animation["Climb_up"].speed=0.1f;
 	}
 	// Update is called once per frame

@@ -40,8 +40,8 @@ public class TeleportTrigger : MonoBehaviour {
 					PlayerController.position = new Vector2 (Target.position.x, Target.transform.position.y);
 					TargetPos = new Vector2 (Target.position.x, Target.position.y);
 				}
-				PlayerController.gameObject.GetComponent<NewPlayerControll>().DetectChangePos ();
-				PlayerController.gameObject.GetComponent<NewPlayerControll>().SetPlayerAnimationState (1);
+				PlayerController.gameObject.GetComponent<TestMovingCancelled>().DetectChangePos ();
+				PlayerController.gameObject.GetComponent<TestMovingCancelled>().SetPlayerAnimationState (1);
 				// This pad stays off until something sets thisTriggerOpen true again.
 				thisTriggerOpen = false;
 				CloseTp = true;

@@ -10,6 +10,7 @@ public class TestMovingCancelled : MonoBehaviour {
 	private bool ToTeleport;
 	private bool WaitForTp;
 	List<Vector2> pathPoint;
+	public static bool MakeLine;
 	// Use this for initialization
 	void Start () {
 
@@ -62,6 +63,10 @@ public class TestMovingCancelled : MonoBehaviour {
 				TeleportTrigger.CloseTp = false;
 	}
 
+	public void SetPlayerAnimationState(int state){
+		if(state == 1)
+			animation.Play("idle");
+	}
 	public void DetectChangePos(){
 		pathPoint = NavMesh2D.GetSmoothedPath (new Vector2 (transform.position.x, transform.position.y), TeleportTrigger.TargetPos);
 	}
