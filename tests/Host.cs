@@ -18,6 +18,15 @@ public static class Host
 		return camera;
 	}
 
+	/// <summary>A scene seen from above: the camera at height 10 looking down on the x-z plane.</summary>
+	public static Camera TopDown()
+	{
+		var camera = Scene();
+		camera.transform.position = new Vector3(0, 10, 0);
+		camera.transform.rotation = Quaternion.Euler(90, 0, 0);
+		return camera;
+	}
+
 	public static GameObject Make(string name, Vector3 position = default, string tag = null, bool prefab = false)
 	{
 		var go = prefab ? Engine.Prefab(name) : new GameObject(name);
@@ -30,6 +39,20 @@ public static class Host
 		Make(name, position, tag).AddComponent<T>();
 
 	public static AnimationClip Clip(float length) => new AnimationClip { length = length };
+
+	/// <summary>Sets every AnimationClip field of a script to a clip of that length.</summary>
+	public static void Clips(Component script, float length)
+	{
+		foreach (var f in script.GetType().GetFields())
+			if (f.FieldType == typeof(AnimationClip)) f.SetValue(script, Clip(length));
+	}
+
+	/// <summary>Runs frames until the condition holds, at most n.</summary>
+	public static bool Until(System.Func<bool> condition, int n = 1000)
+	{
+		for (int i = 0; i < n && !condition(); i++) Engine.Frame();
+		return condition();
+	}
 
 	public static string Output(Action run)
 	{
