@@ -47,6 +47,14 @@ public static class Host
 			if (f.FieldType == typeof(AnimationClip)) f.SetValue(script, Clip(length));
 	}
 
+	/// <summary>Clears the static flags and counts of the scripts, which outlive a scene as in Unity.</summary>
+	public static void Clear(params System.Type[] scripts)
+	{
+		foreach (var t in scripts)
+			foreach (var f in t.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public))
+				if (f.FieldType == typeof(bool) || f.FieldType == typeof(int)) f.SetValue(null, System.Activator.CreateInstance(f.FieldType));
+	}
+
 	/// <summary>Runs frames until the condition holds, at most n.</summary>
 	public static bool Until(System.Func<bool> condition, int n = 1000)
 	{
