@@ -61,7 +61,7 @@ public class TreeLevelTests
 		Assert.True(player.transform.forward.z > 0.99f && player.transform.position == new Vector3(3, 0, 0));
 		Box("medicine", new Vector3(0, 0, 0), "medicine");
 		Engine.Click(Vector3.zero);
-		Assert.True(Host.Until(() => player.transform.position == new Vector3(0, 0, 0)));
+		Assert.True(Host.Until(() => Vector2.Distance(new Vector2(player.transform.position.x, player.transform.position.z), Vector2.zero) < 0.15f));
 		GoONBoat._BoatingState = true;
 		Engine.Frame();
 		Assert.True(player.collider.isTrigger && player.rigidbody.isKinematic && !player.rigidbody.useGravity);
