@@ -109,7 +109,11 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static int targetFrameRate = -1;
-		public static void LoadLevel(int index) { Engine.pendingLevel = index; Engine.pendingFrame = Engine.frame; }
+		public static void LoadLevel(int index)
+		{
+			if (Engine.pendingLevel < 0) Engine.pendingFrame = Engine.frame;
+			Engine.pendingLevel = index;
+		}
 		public static bool isLoadingLevel => Engine.pendingLevel >= 0;
 		public static int loadedLevel => Engine.loadedLevel;
 		public static void Quit() => Engine.quitCalled = true;
