@@ -35,6 +35,14 @@ public static class Host
 		return go;
 	}
 
+	/// <summary>An object with a box collider.</summary>
+	public static GameObject Box(string name, Vector3 position = default, string tag = null, bool trigger = false)
+	{
+		var go = Make(name, position, tag);
+		go.AddComponent<Collider>().isTrigger = trigger;
+		return go;
+	}
+
 	public static T Add<T>(string name, Vector3 position = default, string tag = null) where T : Component =>
 		Make(name, position, tag).AddComponent<T>();
 
