@@ -9,20 +9,13 @@ public class PuzzleTests
 	TestMove player;
 	GameObject stone, bell, pole, boat, hand;
 
-	static GameObject Box(string name, Vector3 position, string tag)
-	{
-		var go = Host.Make(name, position, tag);
-		go.AddComponent<Collider>();
-		return go;
-	}
-
 	public PuzzleTests()
 	{
 		var camera = Host.TopDown();
-		Box("ground", new Vector3(0, -0.5f, 0), "ground").transform.localScale = new Vector3(30, 1, 30);
+		Host.Box("ground", new Vector3(0, -0.5f, 0), "ground").transform.localScale = new Vector3(30, 1, 30);
 		TestMove.HaveStoneState = catchthisstone.checkstone = catchthisstone.pickUpStone = flystone.flystone1 = false;
 		bellring.PullBell = bellring._CanPullBoat = PlayerAnimationControll.StoneHasBeenThrow = false;
-		var p = Box("player", Vector3.zero, "Player");
+		var p = Host.Box("player", Vector3.zero, "Player");
 		p.AddComponent<Animation>();
 		p.AddComponent<Rigidbody>();
 		hand = Host.Make("hand", new Vector3(0, 1, 0));
@@ -34,10 +27,10 @@ public class PuzzleTests
 		player.PlayerMoveSpeed = 5;
 		player.PlayerToClickDistance = 0.1f;
 		player.PlayerToStoneDistance = player.PlayerToSomethinsPickDistance = player.PlayerToBoatDistance = 1.2f;
-		stone = Box("stone", new Vector3(3, 0, 0), "stone");
+		stone = Host.Box("stone", new Vector3(3, 0, 0), "stone");
 		stone.AddComponent<Rigidbody>().isKinematic = true;
 		var catcher = stone.AddComponent<catchthisstone>();
-		bell = Box("bell", new Vector3(0, 0, 3), "bell");
+		bell = Host.Box("bell", new Vector3(0, 0, 3), "bell");
 		bell.AddComponent<Animation>();
 		bell.AddComponent<AudioSource>();
 		var ring = bell.AddComponent<bellring>();
@@ -50,14 +43,14 @@ public class PuzzleTests
 		catcher.BellRingRing = bell;
 		catcher.hintStar = Host.Make("stonestar");
 		catcher.stonecatch = hand;
-		pole = Box("pole", new Vector3(-3, 0, 0), "pole");
+		pole = Host.Box("pole", new Vector3(-3, 0, 0), "pole");
 		var pull = pole.AddComponent<PullPOLE>();
 		pull.pole = pole;
 		pull.man = p.transform;
 		pull.BellRingRing = bell;
 		pull.waterSplin = Host.Make("splash");
 		pull.hintStar = Host.Make("polestar");
-		boat = Box("boat", new Vector3(0, 0, -3), "boat");
+		boat = Host.Box("boat", new Vector3(0, 0, -3), "boat");
 		var board = boat.AddComponent<GoONBoat>();
 		board.Player = p;
 		board.bell = bell;
@@ -98,7 +91,7 @@ public class PuzzleTests
 	[Fact]
 	public void C2_RopesArePickedOrTakenInReach()
 	{
-		var rope = Box("rope", new Vector3(0, 0, -1.5f), "rope");
+		var rope = Host.Box("rope", new Vector3(0, 0, -1.5f), "rope");
 		rope.AddComponent<PickUpObject1>();
 		TestMove.ropeTaken = 0;
 		Engine.Click(rope.transform.position);
@@ -107,7 +100,7 @@ public class PuzzleTests
 		Engine.Frame();
 		Assert.True(rope == null);
 		Assert.Equal(1, TestMove.ropeTaken);
-		var rope2 = Box("rope2", new Vector3(1.5f, 0, 1.5f), "rope").AddComponent<rope1>();
+		var rope2 = Host.Box("rope2", new Vector3(1.5f, 0, 1.5f), "rope").AddComponent<rope1>();
 		rope2.ropenumber = 2;
 		rope2.PlayerTransform = player.transform;
 		rope2.SettingRopeToPlayerDis = 1.5f;
@@ -152,8 +145,7 @@ public class PuzzleTests
 	[Fact]
 	public void C5_HeldStoneIsThrownAtTheBell()
 	{
-		var fall = Box("falldown", new Vector3(0, 0.5f, 2.5f), null);
-		fall.collider.isTrigger = true;
+		var fall = Host.Box("falldown", new Vector3(0, 0.5f, 2.5f), trigger: true);
 		fall.AddComponent<falldown>().flyingstone = stone;
 		PickStone();
 		Engine.Click(bell.transform.position);
@@ -224,10 +216,10 @@ public class PuzzleTests
 	public void C9_BoatGoesWhereTheLakeIsClickedUntilItTouchesGround()
 	{
 		Host.TopDown();
-		var lake = Box("lake", new Vector3(0, -0.5f, 0), "lake");
+		var lake = Host.Box("lake", new Vector3(0, -0.5f, 0), "lake");
 		lake.transform.localScale = new Vector3(30, 1, 30);
-		Box("shore", new Vector3(3, 0, 0), "ground").collider.isTrigger = true;
-		var moving = Box("boat", Vector3.zero, "boat").AddComponent<BoatMoving>();
+		Host.Box("shore", new Vector3(3, 0, 0), "ground", true);
+		var moving = Host.Box("boat", Vector3.zero, "boat").AddComponent<BoatMoving>();
 		moving.boat = moving.transform;
 		moving.plane = lake;
 		moving.Speed = 2;
@@ -243,7 +235,7 @@ public class PuzzleTests
 	public void C10_DraggingGrowsTheShipAndFadesTheBoat()
 	{
 		Host.TopDown();
-		var handle = Box("handle", Vector3.zero, "boat");
+		var handle = Host.Box("handle", Vector3.zero, "boat");
 		var pull = handle.AddComponent<PullBoat>();
 		pull.ship = Host.Make("ship").transform;
 		var fade = handle.AddComponent<pullOutBoat>();
@@ -289,7 +281,7 @@ public class PuzzleTests
 	[Fact]
 	public void C12_ClickedFlowerIsPickedIntoTheLeftHand()
 	{
-		var flower = Box("flower", new Vector3(-2, 0, 2), "flower");
+		var flower = Host.Box("flower", new Vector3(-2, 0, 2), "flower");
 		player.Flower = flower.transform;
 		Engine.Click(flower.transform.position);
 		Assert.True(Host.Until(() => Playing("pickFlower")));
@@ -319,7 +311,7 @@ public class PuzzleTests
 	[Fact]
 	public void C14_LakeClicksSplashAndACrouchingPlayerGetsOneFish()
 	{
-		var lake = Box("lake", new Vector3(0, -0.4f, -6), "lake").AddComponent<LakeInterAction>();
+		var lake = Host.Box("lake", new Vector3(0, -0.4f, -6), "lake").AddComponent<LakeInterAction>();
 		lake.transform.localScale = new Vector3(10, 1, 4);
 		lake.gameObject.AddComponent<AudioSource>();
 		lake.Stone_On_Water = new AudioClip();
@@ -346,8 +338,7 @@ public class PuzzleTests
 	[Fact]
 	public void C15_PlayerEnteringPicksTheObjectUp()
 	{
-		var rope = Box("rope", new Vector3(5, 0, 5), "rope");
-		rope.collider.isTrigger = true;
+		var rope = Host.Box("rope", new Vector3(5, 0, 5), "rope", true);
 		rope.AddComponent<Renderer>();
 		rope.AddComponent<PickUpObject>().pickAnimation = Host.Clip(0.5f);
 		Engine.Frame();
@@ -366,7 +357,7 @@ public class PuzzleTests
 	public void C16_PlayerOnTheBridgeMayBoard()
 	{
 		PlayerOnBridge._CanOnBoat = false;
-		Box("bridge", new Vector3(5, 0, 0), "bridge").AddComponent<PlayerOnBridge>();
+		Host.Box("bridge", new Vector3(5, 0, 0), "bridge").AddComponent<PlayerOnBridge>();
 		Engine.Frame();
 		Assert.False(PlayerOnBridge._CanOnBoat);
 		player.transform.position = new Vector3(4.5f, 0, 0);
