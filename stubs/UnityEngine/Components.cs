@@ -16,7 +16,6 @@ namespace UnityEngine
 		public bool isOrthoGraphic { get => orthographic; set => orthographic = value; }
 		public float aspect { get => fixedAspect ?? (float)Screen.width / Screen.height; set => fixedAspect = value; }
 		public int pixelWidth => Screen.width;
-		public int pixelHeight => Screen.height;
 		/// <summary>The enabled camera tagged MainCamera.</summary>
 		public static Camera main => Engine.scene.Where(g => g.inScene && g.activeInHierarchy && g.tag == "MainCamera")
 			.Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
@@ -77,9 +76,9 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public bool isKinematic, useGravity = true;
-		public float mass = 1;
 		public Vector3 velocity;
-		public void AddForce(Vector3 force) => velocity += force / mass * Time.fixedDeltaTime;
+		/// <summary>A force for one fixed step on a unit mass.</summary>
+		public void AddForce(Vector3 force) => velocity += force * Time.fixedDeltaTime;
 		public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z));
 	}
 
@@ -90,8 +89,7 @@ namespace UnityEngine
 
 	public class Collision
 	{
-		public Collider collider;
-		internal Collision(Component other) { collider = other as Collider; gameObject = other.gameObject; }
+		internal Collision(Component other) { gameObject = other.gameObject; }
 		public GameObject gameObject { get; }
 		public Transform transform => gameObject.transform;
 	}
@@ -113,7 +111,6 @@ namespace UnityEngine
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		string playing;
 		public AnimationClip clip;
-		public void AddClip(AnimationClip clip, string newName) => this[newName].length = clip.length;
 		public AnimationState this[string name]
 		{
 			get
@@ -124,7 +121,6 @@ namespace UnityEngine
 		}
 		public bool Play(string animation) { playing = animation; return true; }
 		public bool Play() { playing = clip != null ? clip.name : states.Keys.FirstOrDefault() ?? ""; return true; }
-		public void Stop() => playing = null;
 		public bool IsPlaying(string name) => playing == name;
 		public bool isPlaying => playing != null;
 		internal override void OnClone() => states = states.ToDictionary(p => p.Key, p => new AnimationState { name = p.Key, speed = p.Value.speed, length = p.Value.length, wrapMode = p.Value.wrapMode });
@@ -153,7 +149,6 @@ namespace UnityEngine
 		public List<AudioClip> played = new List<AudioClip>();
 		public void Play() { isPlaying = true; played.Add(clip); }
 		public void Pause() => isPlaying = false;
-		public void Stop() => isPlaying = false;
 		public void PlayOneShot(AudioClip clip) => played.Add(clip);
 		internal override void OnClone() => played = new List<AudioClip>();
 	}
@@ -162,7 +157,7 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		Material instance;
-		public Material material { get => instance ??= new Material(); set => instance = value; }
+		public Material material => instance ??= new Material();
 		internal override void OnClone() => instance = instance?.Copy();
 	}
 

@@ -232,13 +232,13 @@ namespace UnityEngine
 					for (int j = i + 1; j < all.Count; j++)
 						if (all[i].gameObject != all[j].gameObject && meet(all[i], all[j])) now.Add((all[i], all[j]));
 			}
-			Pairs(Live().SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled).Cast<Component>().ToList(),
+			Pairs(Colliders<Collider>().Cast<Component>().ToList(),
 				(a, b) => ((Collider)a).bounds.Intersects(((Collider)b).bounds));
-			Pairs(Live().SelectMany(g => g.components.OfType<Collider2D>()).Where(c => c.enabled).Cast<Component>().ToList(),
+			Pairs(Colliders<Collider2D>().Cast<Component>().ToList(),
 				(a, b) => Overlap2D(((Collider2D)a).bounds, ((Collider2D)b).bounds));
 			foreach (var (a, b) in now)
 			{
-				bool trigger = a is Collider ca ? ca.isTrigger || ((Collider)b).isTrigger : ((Collider2D)a).isTrigger || ((Collider2D)b).isTrigger;
+				bool trigger = Trigger(a) || Trigger(b);
 				string suffix = a is Collider2D ? "2D" : "";
 				string message = trigger ? (contacts.Contains((a, b)) ? "OnTriggerStay" : "OnTriggerEnter") + suffix
 					: contacts.Contains((a, b)) ? null : "OnCollisionEnter" + suffix;
@@ -249,8 +249,7 @@ namespace UnityEngine
 			foreach (var (a, b) in contacts.Where(p => !now.Contains(p)).ToList())
 			{
 				bool live(Component c) => !c.destroyed && c.gameObject.activeInHierarchy && (c is Collider x ? x.enabled : ((Collider2D)c).enabled);
-				bool trigger = a is Collider ca ? ca.isTrigger || ((Collider)b).isTrigger : ((Collider2D)a).isTrigger || ((Collider2D)b).isTrigger;
-				if (!live(a) || !live(b) || !trigger) continue;
+				if (!live(a) || !live(b) || !(Trigger(a) || Trigger(b))) continue;
 				string suffix = a is Collider2D ? "2D" : "";
 				Send(a.gameObject, "OnTriggerExit" + suffix, b);
 				Send(b.gameObject, "OnTriggerExit" + suffix, a);
@@ -258,6 +257,7 @@ namespace UnityEngine
 			contacts.Clear();
 			contacts.UnionWith(now);
 		}
+		static bool Trigger(Component c) => c is Collider x ? x.isTrigger : ((Collider2D)c).isTrigger;
 		static bool Overlap2D(Bounds a, Bounds b) => a.min.x <= b.max.x && a.max.x >= b.min.x && a.min.y <= b.max.y && a.max.y >= b.min.y;
 
 		/// <summary>OnMouseDown, OnMouseDrag and OnMouseUp to the collider under the mouse, seen from Camera.main.</summary>

@@ -75,7 +75,6 @@ namespace UnityEngine
 		}
 		/// <summary>Calls the method on every live behaviour of this object, as an animation event or NGUI does.</summary>
 		public void SendMessage(string methodName, object value = null) => Engine.Send(this, methodName, value);
-		public bool CompareTag(string t) => tag == t;
 
 		public static GameObject[] FindGameObjectsWithTag(string t) => Engine.scene.Where(g => g.inScene && g.activeInHierarchy && g.tag == t).ToArray();
 		public static GameObject FindGameObjectWithTag(string t) => FindGameObjectsWithTag(t).FirstOrDefault();
@@ -166,7 +165,6 @@ namespace UnityEngine
 				localScale = new Vector3(s.x / ps.x, s.y / ps.y, s.z / ps.z);
 			}
 		}
-		public int childCount => children.Count;
 		public Vector3 position
 		{
 			get => parent == null ? localPosition : parent.TransformPoint(localPosition);

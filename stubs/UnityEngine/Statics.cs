@@ -16,7 +16,7 @@ namespace UnityEngine
 		public static float timeSinceLevelLoad => (float)Engine.levelTime;
 	}
 
-	public enum KeyCode { None, A, Alpha1, Alpha2, Space, Mouse0, Mouse1, Mouse2 }
+	public enum KeyCode { None, A, Alpha1, Alpha2, Space, Mouse0, Mouse1 }
 
 	public struct Touch
 	{
@@ -28,11 +28,10 @@ namespace UnityEngine
 		public static Vector3 mousePosition => Engine.mousePosition;
 		public static bool GetKey(KeyCode key) => Engine.held.Contains(key);
 		public static bool GetKeyDown(KeyCode key) => GetKey(key) && !Engine.WasHeld(key);
-		public static bool GetKeyUp(KeyCode key) => !GetKey(key) && Engine.WasHeld(key);
 		public static bool GetKeyDown(string name) => Enum.TryParse(name, true, out KeyCode key) && GetKeyDown(key);
 		public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
 		public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
-		public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
+		public static bool GetMouseButtonUp(int button) => !GetMouseButton(button) && Engine.WasHeld(KeyCode.Mouse0 + button);
 		/// <summary>Fire1 is the left button; no other virtual button is set up.</summary>
 		public static bool GetButtonDown(string name) => name == "Fire1" && GetMouseButtonDown(0);
 		public static float GetAxis(string name) => Engine.axes.TryGetValue(name, out float v) ? v : 0;
@@ -137,7 +136,7 @@ namespace UnityEngine
 		public static int NameToLayer(string layerName) => layerName == "Default" ? 0 : -1;
 	}
 
-	public enum WrapMode { Default, Once, Loop, PingPong, ClampForever }
+	public enum WrapMode { Default, Once, Loop }
 	public enum Space { World, Self }
 
 	public class AddComponentMenu : Attribute
