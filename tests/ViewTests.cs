@@ -9,13 +9,16 @@ public class ViewTests
 	static float Cutoff(Component c, string name = "_Cutoff") => c.renderer.material.GetFloat(name);
 
 	[Fact]
-	public void H1_H6_CamerasFollowTheirTargets()
+	public void H1_CameraTakesTheFixedPosition()
 	{
-		var fix = camera.gameObject.AddComponent<CameraFix>();
-		fix.FixedCam = Host.Make("fixed", new Vector3(1, 2, 3)).transform;
+		camera.gameObject.AddComponent<CameraFix>().FixedCam = Host.Make("fixed", new Vector3(1, 2, 3)).transform;
 		Engine.Frame();
 		Assert.True(camera.transform.position == new Vector3(1, 2, 3));
-		fix.enabled = false;
+	}
+
+	[Fact]
+	public void H6_CameraFollowsThePlayersHeight()
+	{
 		var find = camera.gameObject.AddComponent<findplayer>();
 		find.player = Host.Make("player", new Vector3(7, 4, 0));
 		find.cameraX = 2; find.cameraY = 1;
