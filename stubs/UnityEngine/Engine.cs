@@ -31,8 +31,6 @@ namespace UnityEngine
 		public static readonly List<Touch> touches = new List<Touch>();
 		/// <summary>Set when a script calls Application.Quit.</summary>
 		public static bool quitCalled;
-		/// <summary>What the scripts threw; the frame goes on, as in Unity.</summary>
-		public static readonly List<Exception> errors = new List<Exception>();
 
 		internal class Routine { public MonoBehaviour owner; public string name; public IEnumerator body; public double due; public int dueFrame; public bool stopped; }
 		internal class Invoked { public MonoBehaviour owner; public string name; public double due; public float rate; }
@@ -41,7 +39,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			scene.Clear(); destroys.Clear(); routines.Clear(); invokes.Clear(); contacts.Clear();
-			held.Clear(); wasHeld.Clear(); axes.Clear(); touches.Clear(); errors.Clear();
+			held.Clear(); wasHeld.Clear(); axes.Clear(); touches.Clear();
 			time = levelTime = 0; frame = loadedLevel = 0; pendingLevel = -1;
 			Time.timeScale = 1; mousePosition = Vector3.zero; mouseTarget = null; mouseTarget2D = null; quitCalled = false;
 		}
@@ -127,7 +125,7 @@ namespace UnityEngine
 			}
 			catch (TargetInvocationException ex)
 			{
-				errors.Add(ex.InnerException);
+				// What a script throws is written out and the frame goes on, as in Unity.
 				Console.Error.WriteLine(ex.InnerException);
 				return null;
 			}
@@ -151,7 +149,7 @@ namespace UnityEngine
 		{
 			bool more;
 			try { more = r.body != null && r.body.MoveNext(); }
-			catch (Exception ex) { errors.Add(ex); Console.Error.WriteLine(ex); more = false; }
+			catch (Exception ex) { Console.Error.WriteLine(ex); more = false; }
 			if (!more) { r.stopped = true; return; }
 			r.dueFrame = frame + 1;
 			r.due = r.body.Current is WaitForSeconds w ? time + w.seconds : 0;
@@ -203,7 +201,7 @@ namespace UnityEngine
 
 		static GameObject CloneTree(GameObject source, Transform parent, Dictionary<object, object> map)
 		{
-			var go = new GameObject(source.name) { tag = source.tag, layer = source.layer, self = source.self };
+			var go = new GameObject(source.name) { tag = source.tag, self = source.self };
 			map[source] = go;
 			map[source.transform] = go.transform;
 			go.transform.parent = parent;
