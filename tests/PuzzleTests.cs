@@ -143,6 +143,21 @@ public class PuzzleTests
 	}
 
 	[Fact]
+	public void OneShotClipsIgnoreClicksUntilTheyEnd()
+	{
+		Engine.Click(stone.transform.position);
+		Assert.True(Host.Until(() => Playing("pick")));
+		var at = player.transform.position;
+		Engine.Click(new Vector3(-5, 0, -5));
+		Engine.Frame(5);
+		Assert.True(player.transform.position == at && Playing("pick"));
+		player.SendMessage("ForAnimationEventUse", 1);
+		Engine.Frame(30);
+		Engine.Click(new Vector3(-5, 0, -5));
+		Assert.True(Playing("walk"));
+	}
+
+	[Fact]
 	public void C5_HeldStoneIsThrownAtTheBell()
 	{
 		var fall = Host.Box("falldown", new Vector3(0, 0.5f, 2.5f), trigger: true);
