@@ -20,8 +20,7 @@ namespace UnityEngine
 		internal static double time, levelTime;
 		internal static bool inFrame;
 		internal static int frame, pendingLevel = -1, pendingFrame, loadedLevel;
-		static Collider mouseTarget;
-		static Collider2D mouseTarget2D;
+		static Component mouseTarget;
 		static HashSet<KeyCode> wasHeld = new HashSet<KeyCode>();
 
 		/// <summary>Input for the coming frame: the mouse, the keys and buttons held, the axes and touches.</summary>
@@ -41,7 +40,7 @@ namespace UnityEngine
 			scene.Clear(); destroys.Clear(); routines.Clear(); invokes.Clear(); contacts.Clear();
 			held.Clear(); wasHeld.Clear(); axes.Clear(); touches.Clear();
 			time = levelTime = 0; frame = loadedLevel = 0; pendingLevel = -1;
-			Time.timeScale = 1; mousePosition = Vector3.zero; mouseTarget = null; mouseTarget2D = null; quitCalled = false;
+			Time.timeScale = 1; mousePosition = Vector3.zero; mouseTarget = null; quitCalled = false;
 		}
 
 		/// <summary>A GameObject outside the scene, for Instantiate to clone.</summary>
@@ -246,7 +245,7 @@ namespace UnityEngine
 			}
 			foreach (var (a, b) in contacts.Where(p => !now.Contains(p)).ToList())
 			{
-				bool live(Component c) => !c.destroyed && c.gameObject.activeInHierarchy && (c is Collider x ? x.enabled : ((Collider2D)c).enabled);
+				bool live(Component c) => !c.destroyed && c.gameObject.activeInHierarchy && Enabled(c);
 				if (!live(a) || !live(b) || !(Trigger(a) || Trigger(b))) continue;
 				string suffix = a is Collider2D ? "2D" : "";
 				Send(a.gameObject, "OnTriggerExit" + suffix, b);
@@ -263,19 +262,18 @@ namespace UnityEngine
 		{
 			if (Input.GetMouseButtonDown(0) && Camera.main != null)
 			{
-				mouseTarget = Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out RaycastHit hit) ? hit.collider : null;
-				mouseTarget2D = mouseTarget == null ? Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero).collider : null;
-				Component target = (Component)mouseTarget ?? mouseTarget2D;
-				if (target != null) Send(target.gameObject, "OnMouseDown", null);
+				mouseTarget = Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out RaycastHit hit) ? hit.collider
+					: Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero).collider;
+				if (mouseTarget != null) Send(mouseTarget.gameObject, "OnMouseDown", null);
 			}
-			Component down = mouseTarget != null ? mouseTarget : mouseTarget2D;
-			if (down == null || down.destroyed) return;
-			if (Input.GetMouseButton(0) && !Input.GetMouseButtonDown(0)) Send(down.gameObject, "OnMouseDrag", null);
-			if (Input.GetMouseButtonUp(0)) { Send(down.gameObject, "OnMouseUp", null); mouseTarget = null; mouseTarget2D = null; }
+			if (mouseTarget == null) return;
+			if (Input.GetMouseButton(0) && !Input.GetMouseButtonDown(0)) Send(mouseTarget.gameObject, "OnMouseDrag", null);
+			if (Input.GetMouseButtonUp(0)) { Send(mouseTarget.gameObject, "OnMouseUp", null); mouseTarget = null; }
 		}
 
 		internal static IEnumerable<T> Colliders<T>() where T : Component =>
-			Live().SelectMany(g => g.components.OfType<T>()).Where(c => c is Collider x ? x.enabled : ((Collider2D)(Component)c).enabled);
+			Live().SelectMany(g => g.components.OfType<T>()).Where(c => Enabled(c));
+		static bool Enabled(Component c) => c is Collider x ? x.enabled : ((Collider2D)c).enabled;
 
 		internal static bool WasHeld(KeyCode k) => wasHeld.Contains(k);
 
