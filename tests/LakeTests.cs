@@ -35,6 +35,19 @@ public class LakeTests
 		return flight;
 	}
 
+	/// <summary>How often the texture changes in the next frames.</summary>
+	static int Flips(GameObject bird, int frames)
+	{
+		int flips = 0;
+		for (int i = 0; i < frames; i++)
+		{
+			var was = bird.renderer.material.mainTexture;
+			Engine.Frame();
+			if (bird.renderer.material.mainTexture != was) flips++;
+		}
+		return flips;
+	}
+
 	[Fact]
 	public void B1_LakeTapSplashesAtMostTwiceAndSometimesAFish()
 	{
@@ -124,8 +137,10 @@ public class LakeTests
 		Engine.Click(bird.transform.position);
 		Engine.Frame(3);
 		Assert.NotSame(test.birdStop, bird.renderer.material.mainTexture);
+		Assert.InRange(Flips(bird, 8), 1, 2);
 		Engine.Frame(100);
 		Assert.True(bird.transform.position.x < 2);
+		Assert.Equal(3, test.Wings.played.Count);
 	}
 
 	[Fact]
@@ -144,6 +159,7 @@ public class LakeTests
 		Engine.Frame(20);
 		Assert.Same(fly.BirdStop, bird.renderer.material.mainTexture);
 		Engine.Click(bird.transform.position);
+		Assert.InRange(Flips(bird, 8), 1, 2);
 		Engine.Frame(600);
 		Assert.True(bird == null);
 		Assert.Equal(0, birdflystayfly.birdamount);
@@ -175,7 +191,7 @@ public class LakeTests
 		Host.Scene();
 		var stay = Host.Add<birdflystayfly>("stay");
 		stay.bird = Host.Make("bird", tag: "bird", prefab: true);
-		Flyer(stay.bird);
+		Flyer(stay.bird).enabled = false;
 		stay.start = Host.Make("start", new Vector3(1, 2, 3)).transform;
 		stay.time = 1;
 		stay.RotateAngle = new Vector3(0, 90, 0);
@@ -190,6 +206,7 @@ public class LakeTests
 		Assert.Single(birds);
 		Assert.True(birds[0].transform.position == new Vector3(1, 2, 3));
 		Assert.Equal(90f, birds[0].transform.eulerAngles.y, 2);
+		Assert.True(birds[0].GetComponent<AnimationControl>().enabled);
 		Engine.Frame(100);
 		Assert.Single(GameObject.FindGameObjectsWithTag("bird"));
 	}

@@ -159,6 +159,11 @@ public class MenuTests
 		Assert.False(game.houselight.activeSelf);
 		Engine.Click(Vector3.zero);
 		Assert.True(game.houselight.activeSelf);
+		Time.timeScale = 0.5f;
+		Engine.Click(Vector3.zero);
+		Engine.Frame();
+		Engine.Click(Vector3.zero);
+		Assert.True(game.houselight.activeSelf);
 	}
 
 	[Fact]

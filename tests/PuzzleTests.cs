@@ -83,7 +83,7 @@ public class PuzzleTests
 		Engine.Click(new Vector3(4, 0, 3));
 		Assert.True(Playing("walk"));
 		Assert.Equal(53f, player.transform.eulerAngles.y, 0);
-		Assert.Equal(0.2f, player.transform.position.magnitude, 2);
+		Assert.Equal(0.1f, player.transform.position.magnitude, 2);
 		Assert.True(Host.Until(() => Playing("idle")));
 		Assert.True(Vector3.Distance(player.transform.position, new Vector3(4, 0, 3)) < 0.2f);
 	}
@@ -137,6 +137,7 @@ public class PuzzleTests
 		Assert.True(catchthisstone.checkstone && catchthisstone.pickUpStone && TestMove.HaveStoneState);
 		Assert.True(bell.GetComponent<flystone>().enabled && bell.collider.enabled);
 		Assert.Same(hand.transform, stone.transform.parent);
+		Assert.True(Playing("idle"));
 		Engine.Click(new Vector3(-3, 0, -2));
 		Engine.Frame(20);
 		Assert.True(stone.transform.position == hand.transform.position);

@@ -29,7 +29,7 @@ public class Scene3Tests
 			var c = hero.AddComponent(arc);
 			arc.GetField("TheArcStart").SetValue(c, Host.Make("start", new Vector3(0, -50, 0)).transform);
 			arc.GetField("TheArcEnd").SetValue(c, Host.Make("end", new Vector3(4, -50, 0)).transform);
-			arc.GetField("frogspeed").SetValue(c, 25f);
+			arc.GetField("frogspeed").SetValue(c, 12.5f);
 		}
 		for (int i = 0; i <= 6; i++)
 		{
@@ -83,12 +83,14 @@ public class Scene3Tests
 		for (int i = 0; i < 7; i++)
 		{
 			Engine.Click(new Vector3(-6 + 2 * i, -46, 0));
-			Engine.Frame(4);
-			Assert.True(hero.animation.IsPlaying("big_jump"));
 			float drop = new[] { 1, 2.5f, 3, 3.5f, 3.5f, 3.5f, 3.5f }[i];
 			var pivot = new Vector3(2, -50 - drop, 0);
 			Assert.True(hero.transform.position == pivot + Vector3.Slerp(new Vector3(-2, drop), new Vector3(2, drop), 0.5f));
-			Engine.Frame(96);
+			Engine.Frame(4);
+			Assert.True(hero.animation.IsPlaying("big_jump") && hero.transform.position == new Vector3(4, -50, 0));
+			Engine.Frame();
+			Assert.False(hero.animation.IsPlaying("big_jump"));
+			Engine.Frame(95);
 			Assert.False(arcs[i].enabled);
 			Assert.True(i == 6 || arcs[i + 1].enabled);
 			Assert.Equal("s3ground", ((GameObject)typeof(secne3).GetField(i == 0 ? "canclimb" : "canclimb" + i).GetValue(hero)).tag);
@@ -136,6 +138,9 @@ public class Scene3Tests
 		Assert.True(TeleportTrigger.CloseTp);
 		Engine.Frame(2);
 		Assert.False(TeleportTrigger.CloseTp);
+		TeleportTrigger.CloseTp = true;
+		Engine.Frame(10);
+		Assert.True(TeleportTrigger.CloseTp);
 	}
 
 	[Fact]

@@ -94,6 +94,10 @@ public class TreeLevelTests
 		}
 		player.SendMessage("WhenThrowStone", 4);
 		Assert.True(flystone.PlayerThrowStone);
+		PlayerAnimationControll.PickAnimationState = CutTreeDown.GotoChopTree = true;
+		player.transform.position = new Vector3(-4, 0, 0.5f);
+		Engine.Frame();
+		Assert.False(Playing("chop"));
 		GoONBoat._BoatingState = true;
 		Engine.Frame();
 		Assert.True(Playing("idle"));
@@ -202,6 +206,13 @@ public class TreeLevelTests
 		Assert.True(controller.animation.IsPlaying("pick"));
 		Engine.Frame(99);
 		Assert.True(controller.animation.IsPlaying("pick"));
+		Engine.Frame();
+		Assert.True(controller.animation.IsPlaying("idle"));
+		controller.PlayerStateIDArray = new[] { 3 };
+		Engine.held.Add(KeyCode.Alpha2);
+		Engine.Frame();
+		Engine.held.Clear();
+		Engine.held.Add(KeyCode.Alpha1);
 		Engine.Frame();
 		Assert.True(controller.animation.IsPlaying("idle"));
 	}

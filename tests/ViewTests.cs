@@ -78,6 +78,14 @@ public class ViewTests
 		zoom.ZoomTarget.position = new Vector3(30, 30, 0);
 		Engine.Frame();
 		Assert.True(camera.transform.position == new Vector3(20 - 9.6f, 10 - 6, -10));
+		zoom.MouseZoom = zoom.TouchZoom = false;
+		zoom.IsFollowing = true; zoom.Margin = new Vector2(1, 1); zoom.Smoothing = new Vector2(5, 5);
+		zoom.ZoomTarget.position = new Vector3(10, 4, 0);
+		Engine.Frame();
+		Assert.Equal(10.4f, camera.transform.position.x, 3);
+		zoom.ZoomTarget.position = new Vector3(5, 4, 0);
+		Engine.Frame();
+		Assert.Equal(9.86f, camera.transform.position.x, 3);
 	}
 
 	[Fact]

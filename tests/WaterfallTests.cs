@@ -141,6 +141,8 @@ public class WaterfallTests
 		Assert.Single(frogs[0].audio.played);
 		Assert.Equal(6f, frogs[1].transform.position.x, 3);
 		Assert.True(frogs[1].transform.position.y > 0);
+		Engine.Frame();
+		Assert.Equal(7f, frogs[1].transform.position.x, 3);
 		frogs[1].TheArcStart.transform.position = frogs[1].TheArcEnd.transform.position = new Vector3(5, -20, 0);
 		Engine.Frame(2);
 		Assert.True(frogs[1] == null && frogs[0] != null);
@@ -188,10 +190,13 @@ public class WaterfallTests
 		boat.transform.position = new Vector3(3, 0, 0);
 		Engine.Frame();
 		Assert.True(boat.player.position == new Vector3(3, 1, 0) && embark.OnBoat && boat.TIP == null);
+		Engine.Frame(200);
 		Engine.Click(trap.transform.position);
-		Assert.True(trap.bloodmary.position.y < 5);
+		Assert.InRange(trap.bloodmary.position.y, 4.9f, 4.99f);
 		Assert.True(Host.Until(() => !embark.OnBoat));
 		Assert.True(Vector3.Distance(trap.bloodmary.position, trap.end) <= 0.1f);
+		Engine.Click(boat.transform.position);
+		Assert.True(embark.OnBoat);
 	}
 
 	[Fact]
@@ -299,6 +304,7 @@ public class WaterfallTests
 		Engine.Frame();
 		Assert.True(valley.konjaku.audio.enabled && valley.audio.played.Count == 0);
 		valley.player.position = new Vector3(0, 17.1f, 0);
+		Engine.Frame();
 		Engine.Frame();
 		Assert.True(!valley.konjaku.audio.enabled && valley.audio.played.Count == 1);
 	}

@@ -4,6 +4,7 @@ public class Arc5 : MonoBehaviour {
 	public Transform TheArcStart;
 	public Transform TheArcEnd;
 	public float frogspeed;
+	private float progress;
 	// Use this for initialization
 	void Start () {
 		
@@ -21,7 +22,8 @@ public class Arc5 : MonoBehaviour {
 			theCenterPos -= new Vector3(0, 3.5f, 0); 
 			Vector3 theStartPos = TheArcStart.transform.position - theCenterPos;
 			Vector3 theEndPos = TheArcEnd.transform.position - theCenterPos;
-			transform.position = Vector3.Slerp (theStartPos, theEndPos, Time.deltaTime * frogspeed);
+			progress += Time.deltaTime * frogspeed;
+			transform.position = Vector3.Slerp (theStartPos, theEndPos, progress);
 			transform.position += theCenterPos;	
 			
 		}

@@ -10,6 +10,7 @@ public class ArcT : MonoBehaviour {
 	public static bool frogScare;
 	
 	public float frogspeed;
+	private float progress;
 	public float IfyouwantDestory;
 	
 	public AudioClip FrogVoice;
@@ -33,9 +34,9 @@ public class ArcT : MonoBehaviour {
 			CenterPos -= new Vector3(0,1,0);
 			Vector3 RelaStart = TheArcStart.transform.position - CenterPos;
 			Vector3 RelaEnd = TheArcEnd.transform.position - CenterPos;
-			// Slerp is given Time.deltaTime * frogspeed as t, so the frog sits at a
-			// frame-rate-dependent point of the arc instead of travelling along it.
-			transform.position = Vector3.Slerp(RelaStart, RelaEnd, Time.deltaTime * frogspeed);
+			// t grows by Time.deltaTime * frogspeed each frame, so the frog travels the arc.
+			progress += Time.deltaTime * frogspeed;
+			transform.position = Vector3.Slerp(RelaStart, RelaEnd, progress);
 			transform.position +=CenterPos;
 		}
 		

@@ -220,4 +220,10 @@ public class CutSceneMove : MonoBehaviour {
 	{
 		GameState_OnBait = false;
 	}
+	
+	void OnDestroy()
+	{
+		TimerCount.Dispose();
+		OnBaitTime.Dispose();
+	}
 }

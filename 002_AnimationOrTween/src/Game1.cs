@@ -8,7 +8,7 @@ public class Game1 : MonoBehaviour {
 	void Start () {
 	}
 	
-	void FixedUpdate () {
+	void Update () {
 		ScreenClick();
 	}
 	

@@ -11,7 +11,7 @@ public class Game2Manager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Clicks are polled about once per physics step instead of in Update.
+	/// Clicks are polled once per frame, as in Update.
 	/// </summary>
 	IEnumerator UpdateCoroutine() {
 		while(true) {
@@ -34,7 +34,7 @@ public class Game2Manager : MonoBehaviour {
 				}
 			
 			}
-			yield return new WaitForSeconds( Time.fixedDeltaTime );
+			yield return null;
 		}
 	}
 }

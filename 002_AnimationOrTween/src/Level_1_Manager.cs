@@ -30,11 +30,7 @@ public class Level_1_Manager : MonoBehaviour {
 	}
 	
 	// Update is called once per frame
-	void Update () {
-
-	}
-
-	void FixedUpdate()
+	void Update()
 	{
 		if(Input.GetMouseButtonDown(0))
 		{

@@ -49,14 +49,17 @@ public class MainMenu : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Boat movement and click checks both run once per physics step.
+	/// Boats move once per physics step; clicks are checked once per frame.
 	/// </summary>
 	void FixedUpdate()
 	{
 		// Translate moves along local x, so the sign of the speed sets the direction.
 		boat01.transform.Translate(boat01Speed*Time.fixedDeltaTime, 0, 0);
 		boat02.transform.Translate(boat02Speed*Time.fixedDeltaTime, 0, 0);
-		
+	}
+	
+	void Update()
+	{
 		ScreenClick();
 	}
 	

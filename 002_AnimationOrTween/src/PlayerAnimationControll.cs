@@ -74,7 +74,7 @@ public class PlayerAnimationControll : MonoBehaviour {
 		// Chopping needs the tree to be targeted, the player within
 		// SettingMinimumTreeToPlayerDistance of it, and at most 5 chops counted so far.
 		if(CutTreeDown.GotoChopTree && Vector3.Distance(transform.position,TreeGameObject.transform.position) < SettingMinimumTreeToPlayerDistance && CutTreeDown.CutDownTreeCount <= 5){
-			if(! PickAnimationState && ! PullAnimationState && !StoneThrowState ||!TwoHandPullAnimationState ){
+			if(! PickAnimationState && ! PullAnimationState && !StoneThrowState && !TwoHandPullAnimationState ){
 				SetPlayerState(Player_Chop);
 			}
 		}

@@ -32,13 +32,13 @@ public class PlayerAnimationControll2 : MonoBehaviour {
 	}
 	
 	void FixedUpdate () {
-		if (Input.GetKey(KeyCode.Alpha1) && PlayerStateIDArray.Equals(PlayerState)){
+		if (Input.GetKey(KeyCode.Alpha1) && System.Array.IndexOf(PlayerStateIDArray, PlayerState) >= 0){
 			SetPlayerAnimationState(Player_Idle);
 				}
 		
-		if (Input.GetKey(KeyCode.Alpha2)){
-			// GetKey is true on every step the key is held, so each held step plays pick again and
-			// starts another timer.
+		if (Input.GetKey(KeyCode.Alpha2) && PlayerState != Player_Pick){
+			// GetKey is true on every step the key is held; pick and its timer start again only
+			// once the timer has brought the state back.
 			SetPlayerAnimationState(Player_Pick);
 		}
 		

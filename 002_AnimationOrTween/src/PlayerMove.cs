@@ -18,9 +18,6 @@ public class PlayerMove : MonoBehaviour {
 	}
 	
 	void Update () {
-	}
-	
-	void FixedUpdate () {
 			
 			if(Input.GetButtonDown("Fire1")) {
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);

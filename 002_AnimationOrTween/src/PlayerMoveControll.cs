@@ -21,10 +21,6 @@ public class PlayerMoveControll : MonoBehaviour {
 	}
 	
 	void Update () {
-}
-
-	
-	void FixedUpdate () {
 		Ray ray = SetCurrentCam.ScreenPointToRay(Input.mousePosition);
 		RaycastHit hit;
 		

@@ -35,6 +35,7 @@ public class Scene01birdfly : MonoBehaviour {
 	}
 	if(end == true){
 		transform.position = Vector3.Lerp(transform.position,Scene01End,Time.deltaTime * 0.3f);
+		if(!BirdAnimation.IsInvoking("ChangeTexture"))
 			BirdAnimation.InvokeRepeating("ChangeTexture",0.08f,0.08f);
 		
 	}

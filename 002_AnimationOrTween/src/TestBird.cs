@@ -81,9 +81,10 @@ public class TestBird : MonoBehaviour {
 		if(LeaveTree == true ){
 
 			bird.position = Vector3.Lerp(bird.position, BirdLeavePos.position,BirdLeaveSpeed * Time.deltaTime);
-			// This restarts the repeating texture swap every physics step while leaving, and the
-			// 0.05 arrival check resets the bird to its start.
-			BirdAnimation.InvokeRepeating("ChangeTexture",0,0.08f);
+			// The repeating texture swap starts once while leaving, and the 0.05 arrival check
+			// resets the bird to its start.
+			if(!BirdAnimation.IsInvoking("ChangeTexture"))
+				BirdAnimation.InvokeRepeating("ChangeTexture",0,0.08f);
 
 			OnTheTree = false;
 
@@ -98,6 +99,7 @@ public class TestBird : MonoBehaviour {
 			bird.position = OriginPos.position;
 			LeaveTree = false;
 			StopOnTree = false;
+			WingsPlay = false;
 		}
 
 

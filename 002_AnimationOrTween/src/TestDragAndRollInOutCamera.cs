@@ -123,7 +123,7 @@ public class TestDragAndRollInOutCamera : MonoBehaviour {
 		
 		if(IsFollowing)
 		{
-			if (Mathf.Abs(x - TargetScreenPos.x) > Margin.x)
+			if (Mathf.Abs(x - ZoomTarget.position.x) > Margin.x)
             	x = Mathf.Lerp(x, ZoomTarget.position.x, Smoothing.x * Time.deltaTime);
         	if (Mathf.Abs(y - ZoomTarget.position.y) > Margin.y)
             	y = Mathf.Lerp(y, ZoomTarget.position.y, Smoothing.y * Time.deltaTime);

@@ -99,15 +99,18 @@ public class TestMove : MonoBehaviour {
 	
 	private bool InOneShotAnimation;
 	
+	private bool ClickDown;
+	
 	private bool ScareOpen;
 	
 	public Vector3 RideOnship;
 	
 	void Awake()
 	{
-		// Statics outlive scene reloads, so the rope count restarts here. The pole needs at least
-		// 2.
+		// Statics outlive scene reloads, so the rope count and the held stone restart here. The
+		// pole needs at least 2.
 		ropeTaken = 0;
+		HaveStoneState = false;
 	}
 	// Use this for initialization
 	void Start () {
@@ -119,6 +122,11 @@ public class TestMove : MonoBehaviour {
 	
 	void Update()
 	{	
+		// The click is kept for the next physics step, which may come frames later.
+		if (Input.GetMouseButtonDown(0))
+		{
+			ClickDown = true;
+		}
 		//Testing Raining
 		if (Input.GetKeyDown(KeyCode.Alpha1))
 		{
@@ -140,7 +148,7 @@ void FixedUpdate ()
 	RaycastHit hit;
 		
 	// Clicks are ignored during a one-shot animation, so actions are never cut off by a new click.
-	if(Input.GetMouseButtonDown(0) && Physics.Raycast(ray,out hit) && !InOneShotAnimation)
+	if(ClickDown && Physics.Raycast(ray,out hit) && !InOneShotAnimation)
 	{
 		if(hit.collider.tag == "ground")
 		{
@@ -246,6 +254,7 @@ void FixedUpdate ()
 			transform.LookAt(new Vector3(hit.point.x,transform.position.y,hit.point.z));
 		}
 	}
+	ClickDown = false;
 	
 	// At exactly PlayerToClickDistance neither branch runs, and the current clip keeps playing.
 	if(Vector3.Distance(this.transform.position,ClickPosition) > PlayerToClickDistance && !InOneShotAnimation)
@@ -526,6 +535,7 @@ void FixedUpdate ()
 				Stone.position = LeftHand.position;
 				Stone.parent = LeftHand;
 				HaveStoneState = true;
+				ToPickStoneState = false;
 			}
 			if(ToPickState)
 			{

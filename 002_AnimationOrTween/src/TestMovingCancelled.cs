@@ -16,7 +16,7 @@ public class TestMovingCancelled : MonoBehaviour {
 
 	}
 	
-	void FixedUpdate () {
+	void Update () {
 //		Mouse
 		if(Input.GetMouseButtonDown (0)) {
 			RaycastHit2D hit;
@@ -52,8 +52,9 @@ public class TestMovingCancelled : MonoBehaviour {
 			}
 		}
 
-		// Every fixed step with CloseTp true starts another timer; the earliest reopens teleports.
-		if (TeleportTrigger.CloseTp == true) {
+		// One timer at a time: WaitForTp holds until it has reopened teleports.
+		if (TeleportTrigger.CloseTp == true && WaitForTp == false) {
+			WaitForTp = true;
 			StartCoroutine (TpWaitTime());
 		}
 	}
@@ -61,6 +62,7 @@ public class TestMovingCancelled : MonoBehaviour {
 	IEnumerator TpWaitTime(){
 		yield return new WaitForSeconds (3);
 				TeleportTrigger.CloseTp = false;
+				WaitForTp = false;
 	}
 
 	public void SetPlayerAnimationState(int state){

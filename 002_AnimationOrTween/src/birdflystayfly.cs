@@ -28,7 +28,7 @@ public class birdflystayfly : MonoBehaviour {
 
 		// birdamount is static and is only reset in Awake, so one bird spawns per scene load.
 		if (checktime > time && birdamount < 1) {
-			Instantiate (bird, start.position, Quaternion.Euler (RotateAngle));		
+			BirdAnimation = (Instantiate (bird, start.position, Quaternion.Euler (RotateAngle)) as GameObject).GetComponent<AnimationControl>();		
 			BirdAnimation.enabled = true;
 			birdamount++;
 				}

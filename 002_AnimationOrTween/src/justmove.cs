@@ -7,6 +7,7 @@ public class justmove : MonoBehaviour {
 	public Transform bloodmary;
 	public float speed;
 	public GameObject TIP;
+	private float moved;
 	// Use this for initialization
 	void Start () {
 	
@@ -15,14 +16,15 @@ public class justmove : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (starttrap) {
-			// t comes from Time.time since startup, not since the click; with speed 0.5 the trap
-			// sits at end from second 2 on.
-			bloodmary.position = Vector3.Lerp(start,end,speed*Time.time);
+			// t counts from the click; with speed 0.5 the trap reaches end 2 s after it.
+			moved += speed*Time.deltaTime;
+			bloodmary.position = Vector3.Lerp(start,end,moved);
 			Destroy(TIP);
 				}
-		if(bloodmary.position == end||Vector3.Distance(bloodmary.position,end)<=0.1f)
+		if(starttrap && (bloodmary.position == end||Vector3.Distance(bloodmary.position,end)<=0.1f))
 		{
 			embark.OnBoat = false;
+			starttrap = false;
 		}
 	}
 

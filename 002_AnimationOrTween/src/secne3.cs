@@ -112,7 +112,7 @@ public class secne3 : MonoBehaviour {
 		Arc5.enabled = false ;
 		Arc6.enabled = false ;
 		
-		// Every rope starts clickable; FixedUpdate retags a rope to "s3ground" once its arc is
+		// Every rope starts clickable; Update retags a rope to "s3ground" once its arc is
 		// disabled, so a used rope then only triggers a walk.
 		canclimb.tag = "s3rope"; 
 		canclimb1.tag = "s3rope"; 
@@ -132,8 +132,8 @@ public class secne3 : MonoBehaviour {
 		local_6.collider2D.enabled = false;
 		}
 	
-	void FixedUpdate () {
-		// Set every physics step so the climbing clip always plays at 0.3x, whatever changed it.
+	void Update () {
+		// Set every frame so the climbing clip always plays at 0.3x, whatever changed it.
 		animation["climbing"].speed = 0.3f;
 		if(Input.GetMouseButtonDown(0))
 		{
@@ -219,7 +219,7 @@ public class secne3 : MonoBehaviour {
 			
 		}
 		
-		// Walks one path point per step; a point is dropped once within 0.01 units, and the list
+		// Walks one path point per frame; a point is dropped once within 0.01 units, and the list
 		// empties at the goal.
 		if(pathPoint != null && pathPoint.Count > 0)
 		{
@@ -248,17 +248,18 @@ public class secne3 : MonoBehaviour {
 			SetPlayerAnimationState(Player_Climbing);
 		}
 		
-		// This runs every physics step while ifjump stays true and Arc is enabled, so the
-		// coroutine can be started more than once during the 2 s wait.
-		if(ifjump == true  && Arc.enabled == true)
+		// checkjump marks the jump as started, so the coroutine starts once per jump; it clears
+		// when ifjump does.
+		if(ifjump == true  && Arc.enabled == true && checkjump == false)
 		{
+			checkjump = true;
 			StartCoroutine (jumping()); 
 		}
 		if(ifjump == false)
 		{
 			checkjump = false;
 		}
-		// Once an arc is spent its rope is retagged as ground; these checks run every step, so the
+		// Once an arc is spent its rope is retagged as ground; these checks run every frame, so the
 		// tag always follows the enabled state.
 		if(Arc.enabled == false )
 		{
@@ -270,8 +271,9 @@ public class secne3 : MonoBehaviour {
 			canclimb.tag = "s3rope";
 		}
 		
-		if(ifjump1 == true  && Arc1.enabled == true)
+		if(ifjump1 == true  && Arc1.enabled == true && checkjump1 == false)
 		{
+			checkjump1 = true;
 			StartCoroutine (jumping1()); 
 		}
 		if(ifjump1 == false)
@@ -288,8 +290,9 @@ public class secne3 : MonoBehaviour {
 			canclimb1.tag = "s3rope";
 		}
 		
-		if(ifjump2 == true  && Arc2.enabled == true)
+		if(ifjump2 == true  && Arc2.enabled == true && checkjump2 == false)
 		{
+			checkjump2 = true;
 			StartCoroutine (jumping2()); 
 		}
 		if(ifjump2 == false)
@@ -308,8 +311,9 @@ public class secne3 : MonoBehaviour {
 		
 		
 		
-		if(ifjump3 == true  && Arc3.enabled == true)
+		if(ifjump3 == true  && Arc3.enabled == true && checkjump3 == false)
 		{
+			checkjump3 = true;
 			StartCoroutine (jumping3()); 
 		}
 		if(ifjump3 == false)
@@ -327,8 +331,9 @@ public class secne3 : MonoBehaviour {
 		}
 		
 		
-		if(ifjump4 == true  && Arc4.enabled == true)
+		if(ifjump4 == true  && Arc4.enabled == true && checkjump4 == false)
 		{
+			checkjump4 = true;
 			StartCoroutine (jumping4()); 
 		}
 		if(ifjump4 == false)
@@ -346,8 +351,9 @@ public class secne3 : MonoBehaviour {
 		}
 		
 		
-		if(ifjump5 == true  && Arc5.enabled == true)
+		if(ifjump5 == true  && Arc5.enabled == true && checkjump5 == false)
 		{
+			checkjump5 = true;
 			StartCoroutine (jumping5()); 
 		}
 		if(ifjump5 == false)
@@ -365,8 +371,9 @@ public class secne3 : MonoBehaviour {
 		}
 		
 		
-		if(ifjump6 == true  && Arc6.enabled == true)
+		if(ifjump6 == true  && Arc6.enabled == true && checkjump6 == false)
 		{
+			checkjump6 = true;
 			StartCoroutine (jumping6()); 
 		}
 		if(ifjump6 == false)

@@ -12,9 +12,8 @@ public class valley_play : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Checked every frame, so PlayOneShot starts a new overlapping copy each frame the player
-		// stays above 17.04011.
-		if(player.position.y > 17.04011f)
+		// Checked every frame; konjaku going off marks the call as played, so it plays once.
+		if(player.position.y > 17.04011f && konjaku.audio.enabled)
 		{
 			audio.PlayOneShot(Valley);
 			konjaku.audio.enabled = false;

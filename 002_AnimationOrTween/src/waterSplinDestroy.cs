@@ -22,6 +22,7 @@ public class waterSplinDestroy : MonoBehaviour {
 	void Update () {
         if (timesUp)
         {
+            OnCreate.Dispose();
             Destroy(gameObject);
             Level_1_Manager.SplinAmount--;
         }

@@ -135,6 +135,7 @@ namespace UnityEngine
 			Engine.invokes.Add(new Engine.Invoked { owner = this, name = methodName, due = Engine.time + time, rate = repeatRate });
 		public void CancelInvoke() => Engine.invokes.RemoveAll(i => i.owner == this);
 		public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.owner == this && i.name == methodName);
+		public bool IsInvoking(string methodName) => Engine.invokes.Any(i => i.owner == this && i.name == methodName);
 	}
 
 	public class Coroutine { }
