@@ -23,8 +23,6 @@ public class TestDragAndRollInOutCamera : MonoBehaviour {
 	private bool ZoomIn;
 	private bool ZoomOut;
 	
-	private Vector3 TargetScreenPos;
-	
 	public bool IsFollowing;
 	
 	public Vector2 Margin;
@@ -116,7 +114,6 @@ public class TestDragAndRollInOutCamera : MonoBehaviour {
 				}
 			}
 		}
-		TargetScreenPos = CurrentCamera.WorldToScreenPoint(ZoomTarget.position);
 		//Camera Follow
 		float x = transform.position.x;
         float y = transform.position.y;
