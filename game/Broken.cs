@@ -52,7 +52,7 @@ public class Broken : MonoBehaviour {
 			PlayerTrans.gameObject.animation.Play("falling");
 			BridgeCollider.collider2D.isTrigger = true;
 
-			GameObject WOODCLONE = Instantiate(WoodScrap,new Vector3(transform.position.x,transform.position.y - 0.5f, transform.position.z),Quaternion.Euler(-180, 0, 0)) as GameObject;
+			Instantiate(WoodScrap,new Vector3(transform.position.x,transform.position.y - 0.5f, transform.position.z),Quaternion.Euler(-180, 0, 0));
 
 		}										
 	}										

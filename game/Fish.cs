@@ -16,7 +16,7 @@ public class Fish : MonoBehaviour {
 	{
 		if(FishAnimEvent == 1)
 		{
-			GameObject newWaterSplin = Instantiate(WaterSplin,FishObject.transform.position,Quaternion.Euler(30f,0,0)) as GameObject;		
+			Instantiate(WaterSplin,FishObject.transform.position,Quaternion.Euler(30f,0,0));		
 			FallInWater.Play();
 		}	
 		if(FishAnimEvent == 2)

@@ -30,17 +30,15 @@ public class Game1 : MonoBehaviour {
 				
 	
 				if( hit.collider.name == "mountainClickArea" && birdCreatable ){
-					Vector3 hitPos = hit.point;
-
 					// Each click spawns three birds around the hit point.
 					for(int i = 0; i < 3; i++){
 						System.Random rnd = new System.Random(System.Guid.NewGuid().GetHashCode());
 						// (NextDouble()*2 - 1)/2 gives an offset in [-0.5, 0.5); for example 0.9
 						// maps to +0.4.
-						double x = (hit.point.x) + (rnd.NextDouble()*2 - 1)/2;
-						double y = (hit.point.y) + (rnd.NextDouble()*2 - 1)/2;
+						double x = hit.point.x + (rnd.NextDouble()*2 - 1)/2;
+						double y = hit.point.y + (rnd.NextDouble()*2 - 1)/2;
 						
-						GameObject tmp = Instantiate(bird, new Vector3((float)x, (float)y, (float)hit.point.z), Quaternion.Euler(90, 180, 0)) as GameObject;
+						GameObject tmp = Instantiate(bird, new Vector3((float)x, (float)y, hit.point.z), Quaternion.Euler(90, 180, 0)) as GameObject;
 						// Set right after Instantiate, so these values are in place before the
 						// bird's Start runs.
 						tmp.GetComponent<AnimationControl>().lifeTime = 40;

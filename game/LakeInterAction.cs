@@ -34,14 +34,14 @@ public class LakeInterAction : MonoBehaviour {
 					if(SplinCount <= 1)
 					{
 						audio.PlayOneShot(Stone_On_Water);
-						GameObject newWaterSplin = Instantiate (waterSplin,new Vector3(hit.point.x,hit.point.y+0.1f,hit.point.z),transform.rotation) as GameObject;
+						Instantiate (waterSplin,new Vector3(hit.point.x,hit.point.y+0.1f,hit.point.z),transform.rotation);
 						SplinCount +=1;
 						Debug.DrawLine(ray.origin, hit.point);
 						// A fish appears only if the splash is within OK of the player and
 						// crouching is still set, and then crouching is cleared.
 						if(Vector3.Distance(player.position,hit.point) <= OK && crouching)
 						{
-							GameObject newFish = Instantiate(fish,new Vector3(hit.point.x,hit.point.y,hit.point.z),Quaternion.Euler(0,-90f,0)) as GameObject;
+							Instantiate(fish,hit.point,Quaternion.Euler(0,-90f,0));
 							crouching = false;
 						}
 					}

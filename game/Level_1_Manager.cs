@@ -48,12 +48,12 @@ public class Level_1_Manager : MonoBehaviour {
 				if(hit.collider.tag == "lakeFix" && SplinAmount <= 1)
 				{
 					audio.PlayOneShot(Stone_On_Water);
-					GameObject Splin = Instantiate(waterSplin, new Vector3(hit.point.x,hit.point.y + 0.1f,hit.collider.transform.position.z), Quaternion.Euler(30, 0, 0)) as GameObject;
+					Instantiate(waterSplin, new Vector3(hit.point.x,hit.point.y + 0.1f,hit.collider.transform.position.z), Quaternion.Euler(30, 0, 0));
 					SplinAmount++;
 
 					if(RandomTime >= 70)
 					{
-						GameObject fish_ = Instantiate(fish, new Vector3(hit.point.x,hit.point.y,hit.collider.transform.position.z), Quaternion.Euler(0, -90, 0)) as GameObject;
+						Instantiate(fish, new Vector3(hit.point.x,hit.point.y,hit.collider.transform.position.z), Quaternion.Euler(0, -90, 0));
 					}
 
 				}
@@ -76,7 +76,7 @@ public class Level_1_Manager : MonoBehaviour {
 				// the flower is destroyed.
 				if(hit.collider.tag == "tree" && FlowerControll < 1)
 				{
-					GameObject FlowerClone = Instantiate(Flower, FlowerSpawnPos.position, Quaternion.identity) as GameObject;	
+					Instantiate(Flower, FlowerSpawnPos.position, Quaternion.identity);	
 					FlowerControll += 1;
 				}
 

@@ -118,7 +118,6 @@ public class MainMenu : MonoBehaviour {
 			audioController.audio.Play();
 			buttonBGM.GetComponent<UISprite>().spriteName = "music_01";
 		}
-		UIButton sw = buttonBGM.GetComponent<UIButton>();
 	}
 	
 	/// <summary>
@@ -163,22 +162,21 @@ public class MainMenu : MonoBehaviour {
 					print ("treeClickAreaHit");
 					// The flower spawns half a unit below the click point.
 					Vector3 hitPos = hit.point + new Vector3(0, -0.5f, 0);
-					GameObject flower = Instantiate(flowerParticle, hitPos, Quaternion.Euler (-90, 0, 0) ) as GameObject;
+					Instantiate(flowerParticle, hitPos, Quaternion.Euler (-90, 0, 0) );
 				}
 				else if( hit.collider.name == "mountainClickArea" && birdCreatable ){
-					Vector3 hitPos = hit.point;
 					// One bird spawns at the hit point and two jittered ones follow, three per
 					// click.
-					GameObject tmp = Instantiate(bird, hitPos, Quaternion.Euler(90, 180, 0)) as GameObject;
+					Instantiate(bird, hit.point, Quaternion.Euler(90, 180, 0));
 					for(int i = 0; i < 2; i++){
 						// A fresh Guid-based seed each pass keeps birds created in the same tick
 						// from sharing an offset.
 						System.Random rnd = new System.Random(System.Guid.NewGuid().GetHashCode());
 						// The offset lies within ±0.5 units of the hit in x and y.
-						double x = (hit.point.x) + (rnd.NextDouble()*2 - 1)/2;
-						double y = (hit.point.y) + (rnd.NextDouble()*2 - 1)/2;
+						double x = hit.point.x + (rnd.NextDouble()*2 - 1)/2;
+						double y = hit.point.y + (rnd.NextDouble()*2 - 1)/2;
 						
-						tmp = Instantiate(bird, new Vector3((float)x, (float)y, (float)hit.point.z), Quaternion.Euler(90, 180, 0)) as GameObject;
+						Instantiate(bird, new Vector3((float)x, (float)y, hit.point.z), Quaternion.Euler(90, 180, 0));
 					}
 
 					

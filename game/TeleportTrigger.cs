@@ -37,7 +37,7 @@ public class TeleportTrigger : MonoBehaviour {
 					TargetPos = new Vector2 (RandomDoor [AfterRandomObject].transform.position.x, RandomDoor [AfterRandomObject].transform.position.y);
 				}
 				if (IsRandom == false) {
-					PlayerController.position = new Vector2 (Target.position.x, Target.transform.position.y);
+					PlayerController.position = new Vector2 (Target.position.x, Target.position.y);
 					TargetPos = new Vector2 (Target.position.x, Target.position.y);
 				}
 				PlayerController.gameObject.GetComponent<TestMovingCancelled>().DetectChangePos ();

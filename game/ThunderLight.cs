@@ -39,15 +39,13 @@ public class ThunderLight : MonoBehaviour
 	{
 	// A fresh seed from a new Guid's hash keeps calls made in quick succession from repeating
 	// values.
-	System.Random random = new System.Random((int)System.Guid.NewGuid().GetHashCode());
-	int randomNumber = random.Next(min, max + 1);
-		return randomNumber;
+	System.Random random = new System.Random(System.Guid.NewGuid().GetHashCode());
+		return random.Next(min, max + 1);
 	}
 
 	public float GetRandomValue (float min, float max)
 	{
-	System.Random random = new System.Random((int)System.Guid.NewGuid().GetHashCode());
-	float randomNumber = (float)((random.NextDouble() * (max - min) + min));
-		return randomNumber;
+	System.Random random = new System.Random(System.Guid.NewGuid().GetHashCode());
+		return (float)(random.NextDouble() * (max - min) + min);
 	}
 }

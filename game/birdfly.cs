@@ -17,8 +17,7 @@ public class birdfly : MonoBehaviour {
 		// eagleamount is static and shared, so only one eagle spawns until birdflydistance resets
 		// it to zero.
 		if (yesyoucanfly && eagleamount < 1) {
-			GameObject eagleclone =
-				Instantiate (eagle, transform.position, Quaternion.Euler (90, -180, 0)) as GameObject;
+			Instantiate (eagle, transform.position, Quaternion.Euler (90, -180, 0));
 			audio.PlayOneShot (eagle_near_sound);
 			eagleamount++;
 		}

@@ -23,7 +23,7 @@ public class eatandfollow : MonoBehaviour {
 		}
 
 		if (eating) {
-			transform.position = new Vector3 (hand.position.x,hand.position.y,hand.position.z);
+			transform.position = hand.position;
 			fuck = true;		
 				}		
 

@@ -20,8 +20,7 @@ public class fruitfalldown : MonoBehaviour {
 
 		// At most one fruit spawns per object life, since fruits is only reset in Awake.
 		if (falldown && fruits < 1) {
-            	GameObject fruitclone =
-                	Instantiate (fruit, transform.position, transform.rotation) as GameObject;
+            	Instantiate (fruit, transform.position, transform.rotation);
             	fruits++;
         	}
 

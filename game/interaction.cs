@@ -29,7 +29,7 @@ public class interaction : MonoBehaviour {
     public static void Interaction1()
     {
         Debug.Log("interaction1");
-        GameObject waterSplinClone = Instantiate(water, water.transform.position, water.transform.rotation) as GameObject;
+        Instantiate(water, water.transform.position, water.transform.rotation);
     }
 
 	

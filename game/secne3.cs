@@ -458,8 +458,7 @@ public class secne3 : MonoBehaviour {
 	
 	public float CaculateDistance()
 	{
-		float distance = Vector2.Distance(PlayerController.position , ClickPosition);
-		return distance;
+		return Vector2.Distance(PlayerController.position , ClickPosition);
 	}
 	
 	/// <summary>
