@@ -38,14 +38,14 @@ public class Game1 : MonoBehaviour {
 						double x = hit.point.x + (rnd.NextDouble()*2 - 1)/2;
 						double y = hit.point.y + (rnd.NextDouble()*2 - 1)/2;
 						
-						GameObject tmp = Instantiate(bird, new Vector3((float)x, (float)y, hit.point.z), Quaternion.Euler(90, 180, 0)) as GameObject;
+						GameObject newBird = Instantiate(bird, new Vector3((float)x, (float)y, hit.point.z), Quaternion.Euler(90, 180, 0)) as GameObject;
 						// Set right after Instantiate, so these values are in place before the
 						// bird's Start runs.
-						tmp.GetComponent<AnimationControl>().lifeTime = 40;
-						tmp.GetComponent<AnimationControl>().yLimit = 10;
-						tmp.GetComponent<AnimationControl>().speed = 3;
-						tmp.GetComponent<AnimationControl>().repeatTime = 0.03f;
-						tmp.transform.localScale = 0.06f * Vector3.one;
+						newBird.GetComponent<AnimationControl>().lifeTime = 40;
+						newBird.GetComponent<AnimationControl>().yLimit = 10;
+						newBird.GetComponent<AnimationControl>().speed = 3;
+						newBird.GetComponent<AnimationControl>().repeatTime = 0.03f;
+						newBird.transform.localScale = 0.06f * Vector3.one;
 					}
 
 					

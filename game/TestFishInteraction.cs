@@ -6,7 +6,7 @@ public class TestFishInteraction : MonoBehaviour {
 	
 	public Camera currntCamera;
 	
-	private bool ra;
+	private bool clicked;
 	
 	private Vector3 ClickPosition;
 	
@@ -25,7 +25,7 @@ public class TestFishInteraction : MonoBehaviour {
 	/// </summary>
 	void OnMouseDown()
 	{
-		ra = true;
+		clicked = true;
 		ClickPosition = currntCamera.ScreenToWorldPoint(Input.mousePosition);
 		print("s");
 		// Only the click's x and y are used. Depth comes from the prefab.

@@ -3,7 +3,7 @@ using UnityEngine;
 public class eatandfollow : MonoBehaviour {
 	public GameObject sheep2;
 	public static bool eating = false;
-	bool fuck = false;
+	bool inHand = false;
 	public static bool del = false;
 
 	public AudioClip whatthesheepsay2;
@@ -24,7 +24,7 @@ public class eatandfollow : MonoBehaviour {
 
 		if (eating) {
 			transform.position = hand.position;
-			fuck = true;		
+			inHand = true;		
 				}		
 
 

@@ -6,16 +6,16 @@ public class growup : MonoBehaviour {
 
 	public Transform grass;
 	public Vector3 grassend;
-	bool ohyeah;
+	bool growing;
 
 	void Start () {
-		ohyeah = true;
+		growing = true;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		// The grass eases towards grassend and freezes once a sheep starts eating.
-		if (ohyeah && !eatandfollow.eating) {
+		if (growing && !eatandfollow.eating) {
 			grass.position = Vector3.Lerp(grass.position,grassend,Time.deltaTime);
 				}
 

@@ -13,7 +13,7 @@ public class newLoading : MonoBehaviour {
 	public float changecolor;
 	public bool UseAnimation;
 
-	bool tr;
+	bool fading;
 	
 
 
@@ -22,12 +22,12 @@ public class newLoading : MonoBehaviour {
 
 		StartCoroutine (BetaloadScene ());
 
-		tr = false;
+		fading = false;
 	}
 
 	void Update () {
 
-		if (tr) {
+		if (fading) {
 			camera.backgroundColor = Color.Lerp (camera.backgroundColor, color2, changecolor* Time.deltaTime);
 			camera.cullingMask = 1 << LayerMask.NameToLayer ("Nothing");
 			// The scene loads only after the background alpha passes 0.95, so color2 alpha must be
@@ -52,6 +52,6 @@ public class newLoading : MonoBehaviour {
 			yield return new WaitForSeconds (nexttime);		
 		}
 
-		tr = true;		
+		fading = true;		
 	}
 }
