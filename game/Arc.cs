@@ -19,7 +19,7 @@ public class Arc : MonoBehaviour {
 			Vector3 theCenterPos = (TheArcStart.transform.position + TheArcEnd.transform.position) * 0.5f;
 			// The pivot sits 1 below the midpoint, giving an upward arc. Ends (0,0) and (4,0) give
 			// pivot (2,-1).
-			theCenterPos -= new Vector3(0, 1, 0); 
+			theCenterPos -= Vector3.up; 
 			Vector3 theStartPos = TheArcStart.transform.position - theCenterPos;
 			Vector3 theEndPos = TheArcEnd.transform.position - theCenterPos;
 			progress += Time.deltaTime * frogspeed;

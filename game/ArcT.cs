@@ -31,7 +31,7 @@ public class ArcT : MonoBehaviour {
 		{
 			Vector3 CenterPos = (TheArcStart.transform.position + TheArcEnd.transform.position) * 0.5F;//找到中点位置
 			// Lowering the centre by 1 unit makes the slerp bow upward between the two ends.
-			CenterPos -= new Vector3(0,1,0);
+			CenterPos -= Vector3.up;
 			Vector3 RelaStart = TheArcStart.transform.position - CenterPos;
 			Vector3 RelaEnd = TheArcEnd.transform.position - CenterPos;
 			// t grows by Time.deltaTime * frogspeed each frame, so the frog travels the arc.

@@ -5,7 +5,7 @@ public class Click : MonoBehaviour {
 	public Camera CurrentUseCamera;
 	public Transform TargetTree;
 	public Transform Brige;
-	public Quaternion rotationAngle = Quaternion.Euler(0,0,0);
+	public Quaternion rotationAngle = Quaternion.identity;
 
 	// Use this for initialization
 	void Start () {
@@ -26,7 +26,7 @@ public class Click : MonoBehaviour {
 			{
 				if(getRayHit.collider.tag == "tree")
 				{
-				TargetTree.rotation = Quaternion.Lerp (TargetTree.rotation, Quaternion.Euler(0,0,0), Time.deltaTime);
+				TargetTree.rotation = Quaternion.Lerp (TargetTree.rotation, Quaternion.identity, Time.deltaTime);
 				}
 
 				if(getRayHit.collider.tag == "brige")
